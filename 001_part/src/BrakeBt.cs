@@ -1,0 +1,27 @@
+public class BrakeBt : UnityEngine.MonoBehaviour {
+    public int brake;
+    public BrakeBt() {
+    }
+    public virtual void Update() {
+        // The flag is reset every frame, so it stays 1 only while a touch is on the button.
+        this.brake = 0;
+        UnityEngine.Color color = this.guiTexture.color;
+        float a = 0.2f;
+        color.a = a;
+        this.guiTexture.color = color;
+        UnityEngine.Touch[] touches = UnityEngine.Input.touches;
+        for (int i = 0, i_unity_length = touches.Length; i < i_unity_length; i++) {
+            UnityEngine.Touch touch = touches[i];
+            // Works with touch only; this button has no mouse path.
+            if (this.guiTexture.HitTest(touch.position)) {
+                UnityEngine.Color color3 = this.guiTexture.color;
+                float a2 = 0.75f;
+                color3.a = a2;
+                this.guiTexture.color = color3;
+                this.brake = 1;
+            }
+        }
+    }
+    public static void Main() {
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class BtSignIn : MonoBehaviour {
+	public AudioSource ClickSound;
+	
+	// Use this for initialization
+	void Start () {	
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Every current touch is tested, so any finger can hit the button.
+		foreach (Touch ua in Input.touches){ 
+			
+			if(guiTexture.HitTest(ua.position)){    // Will be testing if button has been pressed
+			}
+		}
+		
+	}
+}

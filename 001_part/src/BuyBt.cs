@@ -41,9 +41,9 @@ public class BuyBt : UnityEngine.MonoBehaviour {
         // VoitureActuel is 1-based while the price and lock arrays are 0-based.
         this.carCost = GameManager.CarCost[this.manager.VoitureActuel - 1];
         UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("La voiture coute ", this.carCost));
-        // The check is strict, so cash exactly equal to the price is not enough. It also does not
-        // look at whether the car is already unlocked.
-        if (this.carCost < GameManager.PlayersCASH) {
+        // Cash equal to the price is enough. The check does not look at whether the car is
+        // already unlocked.
+        if (this.carCost <= GameManager.PlayersCASH) {
             UnityEngine.Debug.Log("Le joueur peut acheter la voiture");
             GameManager.buyCar(this.manager.VoitureActuel - 1);
             this.manager.updateAffichage();

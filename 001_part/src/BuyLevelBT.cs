@@ -37,8 +37,8 @@ public class BuyLevelBT : UnityEngine.MonoBehaviour {
         }
     }
     public virtual void TryToBuy() {
-        // The check is strict, so cash exactly equal to the price is not enough.
-        if (this.levelCost < GameManager.PlayersCASH) {
+        // Cash equal to the price is enough.
+        if (this.levelCost <= GameManager.PlayersCASH) {
             UnityEngine.Debug.Log("Le joueur peut acheter le circuit");
             GameManager.buyLevel(this.levelToBuy);
             this.trackToBuy.showLocks();

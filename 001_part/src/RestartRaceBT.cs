@@ -20,8 +20,8 @@ foreach( Touch touch in Input.touches ) {
 
 	AdMobAndroid.displayInterstital();
 	
-	// Touch restart loads "Race" while the mouse path reloads the selected track.
-	GameManager.levelToLoad="Race";
+	// Touch restart reloads the selected track, as the mouse path does.
+	GameManager.levelToLoad=GameManager.SelectedRace;
 	Application.LoadLevel("loading"); 
 	}
 }

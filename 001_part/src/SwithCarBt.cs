@@ -54,8 +54,8 @@ theManager.showcurrentcarsfiche();
 }
 
 public virtual void rotateTo(float destpos){
-// Blocks new rotations until the current tween ends; the index changes before this check, so taps
-// during a tween still move it.
+// Blocks new rotations until the current tween ends; the callers change the index only when this
+// check lets a step start.
 if(canSwitch==true){
 theManager.hidecurrentcarsfiche();
 Menu.gameObject.SetActive(false);
@@ -91,12 +91,12 @@ foreach( Touch touch in Input.touches ) {
 	
 	string btName = name;
 	if(btName=="Left"){
-	theManager.VoitureActuel-=1;
+	if(canSwitch) theManager.VoitureActuel-=1;
 
 
 	rotateTo(distanceBetween);
 	}else if(btName=="Right"){
-	theManager.VoitureActuel+=1;
+	if(canSwitch) theManager.VoitureActuel+=1;
 
 	rotateTo(-distanceBetween);
 	}
@@ -117,12 +117,12 @@ var tempColor3 = guiTexture.color;
 
 string mouseBtName = name;
 	if(mouseBtName=="Left"){
-		theManager.VoitureActuel-=1;
+		if(canSwitch) theManager.VoitureActuel-=1;
 
 
 	rotateTo(distanceBetween);
 	}else if(mouseBtName=="Right"){
-	theManager.VoitureActuel+=1;
+	if(canSwitch) theManager.VoitureActuel+=1;
 
 
 

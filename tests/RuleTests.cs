@@ -92,7 +92,7 @@ public class RuleTests : GameTest {
         Land();
         Play("tap Pause");
         TakeOff(20);
-        Host.Run(0.5f);
+        Play("tap Resume", "wait 0.5");
         Assert.Equal(0, Level.AirTimeBonus);
     }
 

@@ -22,7 +22,7 @@ public class Object {
     public static void DontDestroyOnLoad(Object o) { (o as GameObject ?? ((Component) o).gameObject).keep = true; }
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
         var map = new Dictionary<Object, Object>();
-        GameObject copy = Host.Clone((GameObject) original, map);
+        GameObject copy = Host.Clone((GameObject) original, null, map);
         foreach (Component c in map.Values.OfType<Component>()) {
             for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
@@ -33,7 +33,7 @@ public class Object {
         }
         copy.transform.position = position;
         copy.transform.rotation = rotation;
-        foreach (Component c in map.Values.OfType<Component>()) if (copy.activeInHierarchy) Host.Send(c, "Awake");
+        foreach (Component c in map.Values.OfType<Component>()) if (c.gameObject.activeInHierarchy) Host.Send(c, "Awake");
         return copy;
     }
 }
@@ -434,8 +434,10 @@ public static class Host {
         c.due = now + (wait == null ? 0 : wait.seconds);
     }
 
-    internal static GameObject Clone(GameObject original, Dictionary<Object, Object> map) {
+    /// <summary>Copies an object under the given parent, with its components and children, mapping each original to its copy.</summary>
+    internal static GameObject Clone(GameObject original, Transform parent, Dictionary<Object, Object> map) {
         var copy = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
+        copy.transform.parent = parent;
         map[original] = copy;
         map[original.transform] = copy.transform;
         copy.transform.localPosition = original.transform.localPosition;
@@ -448,12 +450,7 @@ public static class Host {
             copy.components.Add(k);
             map[c] = k;
         }
-        foreach (Transform child in original.transform.children) {
-            GameObject childCopy = Clone(child.gameObject, map);
-            childCopy.transform.parent = copy.transform;
-            childCopy.transform.localPosition = child.localPosition;
-            childCopy.transform.localRotation = child.localRotation;
-        }
+        foreach (Transform child in original.transform.children) Clone(child.gameObject, copy.transform, map);
         return copy;
     }
 

@@ -11,7 +11,8 @@ public static class Program {
         Setup(args.Contains("--android"), save >= 0 ? args[save + 1]
             : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "drift-game"));
         string line;
-        while ((line = Console.ReadLine()) != null) Do(line);
+        while ((line = Console.ReadLine()) != null)
+            try { Do(line); } catch (Exception e) { Console.WriteLine(e.Message.Replace('\n', ' ')); }
     }
 
     /// <summary>Registers the scenes and assets and loads the first scene.</summary>

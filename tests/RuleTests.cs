@@ -1,4 +1,6 @@
 // The rules, branches and error paths that the jobs rest on, related cases grouped.
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -130,5 +132,16 @@ public class RuleTests : GameTest {
         Host.Frame();
         Assert.Equal(5000, car.rigidbody.forces.Single().Key.y, 0);
         Assert.Equal(bar.WheelR.transform.position, car.rigidbody.forces.Single().Value);
+    }
+
+    [Fact]
+    public void AMistypedCommandPrintsWhyAndTheNextOneRuns() {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetIn(new StringReader("tap Race\nwait 6\nshow\n"));
+        Console.SetOut(output);
+        try { Program.Main(new[] { "--save", save }); } finally { Console.SetOut(console); }
+        Assert.Contains("> tap Race\nno button Race on screen\n> wait 6", output.ToString().Replace("\r", ""));
+        Assert.Equal("HomeGame", Application.loadedLevelName);
     }
 }

@@ -61,6 +61,11 @@ public class JobTests : GameTest {
         Play("tap Rate", "tap Rate", "tap Portal", "tap Portal", "tap NewGame", "tap NewGame");
         Assert.Equal(1, Count("OpenURL https://play.google.com/store/apps/details?id="));
         Assert.Equal(3, Count("OpenURL http://www.games-portal.example/"));
+        Rect r = Find("NewGame").guiTexture.screenRect;
+        Host.mousePosition = new Vector3(r.x + 1, r.y + 1, 0);
+        Host.mouseButton = true;
+        Host.Run(0.25f);
+        Assert.Equal(4, Count("OpenURL http://www.games-portal.example/"));
     }
 
     [Fact]
@@ -100,6 +105,9 @@ public class JobTests : GameTest {
         Play("tap Right", "wait 1.1");
         Assert.Equal(-28, Find("Podium").transform.position.x);
         Assert.Equal("20 000 $", Text("CarPrice"));
+        Play("tap Right", "wait 0.5", "tap Left", "wait 2");
+        Assert.Equal(4, Find("Podium").GetComponent<Manager>().VoitureActuel);
+        Assert.Equal(-42, Find("Podium").transform.position.x);
     }
 
     [Fact]
@@ -340,8 +348,11 @@ public class JobTests : GameTest {
         Assert.Equal(6, car.eulerAngles.y - car0, 1);
         Assert.Equal(45, sign.eulerAngles.y - sign0, 1);
         Assert.Equal(0.05f, sky.GetFloat("_EnvTimer") - sky0, 3);
+        Find("Camera").GetComponent<FogLayer>().OnPreRender();
         Assert.True(RenderSettings.fog);
+        Find("Camera").GetComponent<FogLayer>().OnPostRender();
         Open("Race1");
+        Find("Camera").GetComponent<FogLayer>().OnPreRender();
         Assert.False(RenderSettings.fog);
     }
 

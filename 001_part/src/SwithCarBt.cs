@@ -47,20 +47,22 @@ rightBT.gameObject.SetActive(true);
 /// Tween callback: re-enables input and the menu and shows the new car's specs.
 /// </summary>
 public virtual void switchToSelectable(){
-canSwitch=true;
+leftBT.GetComponent<SwithCarBt>().canSwitch=true;
+rightBT.GetComponent<SwithCarBt>().canSwitch=true;
 affichageselectifbt();
 Menu.gameObject.SetActive(true);
 theManager.showcurrentcarsfiche();
 }
 
 public virtual void rotateTo(float destpos){
-// Blocks new rotations until the current tween ends; the callers change the index only when this
-// check lets a step start.
+// Blocks new rotations on both arrows until the current tween ends; the callers change the index
+// only when this check lets a step start.
 if(canSwitch==true){
 theManager.hidecurrentcarsfiche();
 Menu.gameObject.SetActive(false);
 
-canSwitch=false;
+leftBT.GetComponent<SwithCarBt>().canSwitch=false;
+rightBT.GetComponent<SwithCarBt>().canSwitch=false;
 // Relative target, e.g. x 0 moving left gives 14, then 28.
 goPos=podium.transform.position.x+destpos;
 

@@ -20,8 +20,8 @@ foreach( Touch touch in Input.touches ) {
 	tempColor1.a = 0.2f;
 	guiTexture.color = tempColor1;
 
-// No latch here: each touch that begins opens the page, and the mouse path opens it every frame
-// while held.
+// No latch here: each touch or mouse press that begins opens the page once; a held button
+// stays lit.
 Application.OpenURL("http://www.games-portal.example/?g=puredrift");
 	
 	}
@@ -32,6 +32,7 @@ var tempColor3 = guiTexture.color;
 	tempColor3.a = 0.1f;
 	guiTexture.color = tempColor3;
 
+if(Input.GetMouseButtonDown(0))
 Application.OpenURL("http://www.games-portal.example/?g=puredrift");
 
 }

@@ -23,6 +23,4 @@ public class AccelBt : UnityEngine.MonoBehaviour {
             }
         }
     }
-    public static void Main() {
-    }
 }

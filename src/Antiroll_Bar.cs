@@ -33,6 +33,4 @@ public class Antiroll_Bar : UnityEngine.MonoBehaviour {
             this.rigidbody.AddForceAtPosition(this.WheelR.transform.up * num3, this.WheelR.transform.position);
         }
     }
-    public static void Main() {
-    }
 }

@@ -8,6 +8,4 @@ public class AutoRotate : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         this.transform.Rotate(UnityEngine.Vector3.up * (UnityEngine.Time.deltaTime * this.speed));
     }
-    public static void Main() {
-    }
 }

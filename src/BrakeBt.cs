@@ -22,6 +22,4 @@ public class BrakeBt : UnityEngine.MonoBehaviour {
             }
         }
     }
-    public static void Main() {
-    }
 }

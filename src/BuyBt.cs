@@ -51,6 +51,4 @@ public class BuyBt : UnityEngine.MonoBehaviour {
         }
         UnityEngine.Debug.Log("Le joueur ne peut acheter la voiture");
     }
-    public static void Main() {
-    }
 }

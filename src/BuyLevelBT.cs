@@ -46,6 +46,4 @@ public class BuyLevelBT : UnityEngine.MonoBehaviour {
         }
         UnityEngine.Debug.Log("Le joueur ne peut acheter la voiture");
     }
-    public static void Main() {
-    }
 }

@@ -48,6 +48,4 @@ public class CarCamAround : UnityEngine.MonoBehaviour {
         position.y = 0;
         this.transform.LookAt(position);
     }
-    public static void Main() {
-    }
 }

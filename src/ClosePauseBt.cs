@@ -29,6 +29,4 @@ public class ClosePauseBt : UnityEngine.MonoBehaviour {
     public virtual void unPauseGame() {
         this.pManager.UnPauseTheGame();
     }
-    public static void Main() {
-    }
 }

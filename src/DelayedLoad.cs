@@ -7,6 +7,4 @@ public class DelayedLoad : UnityEngine.MonoBehaviour {
         // Loads the scene name kept in GameManager, not the levelToLoad field of this component.
         UnityEngine.Application.LoadLevel(GameManager.levelToLoad);
     }
-    public static void Main() {
-    }
 }

@@ -37,6 +37,4 @@ public class FlipcarBt : UnityEngine.MonoBehaviour {
         gameObject.transform.rotation = UnityEngine.Quaternion.identity;
         this.pManager.UnPauseTheGame();
     }
-    public static void Main() {
-    }
 }

@@ -11,6 +11,4 @@
     public virtual void OnPostRender() {
         UnityEngine.RenderSettings.fog = this.revertFogState;
     }
-    public static void Main() {
-    }
 }

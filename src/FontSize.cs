@@ -18,6 +18,4 @@ public class FontSize : UnityEngine.MonoBehaviour {
             this.theText[i].fontSize = (int) this.ScaledSize;
         }
     }
-    public static void Main() {
-    }
 }

@@ -29,6 +29,4 @@ public class FpsCounter : UnityEngine.MonoBehaviour {
             this.frames = 0;
         }
     }
-    public static void Main() {
-    }
 }

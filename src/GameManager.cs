@@ -200,6 +200,4 @@ public class GameManager : UnityEngine.MonoBehaviour {
             GameManager.PlayersCASH = 7000;
         }
     }
-    public static void Main() {
-    }
 }

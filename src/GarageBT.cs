@@ -31,6 +31,4 @@ public class GarageBT : UnityEngine.MonoBehaviour {
             UnityEngine.Application.LoadLevel("loading");
         }
     }
-    public static void Main() {
-    }
 }

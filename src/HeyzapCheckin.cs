@@ -23,6 +23,4 @@ public class HeyzapCheckin : UnityEngine.MonoBehaviour {
             }
         }
     }
-    public static void Main() {
-    }
 }

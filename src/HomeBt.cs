@@ -33,6 +33,4 @@ public class HomeBt : UnityEngine.MonoBehaviour {
         GameManager.levelToLoad = "HomeGame";
         UnityEngine.Application.LoadLevel("loading");
     }
-    public static void Main() {
-    }
 }

@@ -17,6 +17,4 @@ public class HomeMenu : UnityEngine.MonoBehaviour {
         GameManager.levelToLoad = levelToLoad;
         UnityEngine.Application.LoadLevel("loading");
     }
-    public static void Main() {
-    }
 }

@@ -42,6 +42,4 @@ public class LoadSceneBT : UnityEngine.MonoBehaviour {
         GameManager.levelToLoad = this.SceneToLoad;
         UnityEngine.Application.LoadLevel("loading");
     }
-    public static void Main() {
-    }
 }

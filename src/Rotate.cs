@@ -11,6 +11,4 @@ public class Rotate : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         this.transform.Rotate(this.speed * UnityEngine.Time.deltaTime);
     }
-    public static void Main() {
-    }
 }

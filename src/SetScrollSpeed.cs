@@ -10,6 +10,4 @@ public class SetScrollSpeed : UnityEngine.MonoBehaviour {
         // The shader on this material is expected to read the _EnvTimer property.
         this.renderer.material.SetFloat("_EnvTimer", this.timer);
     }
-    public static void Main() {
-    }
 }

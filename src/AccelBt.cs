@@ -7,17 +7,15 @@ public class AccelBt : UnityEngine.MonoBehaviour {
         this.accel = 0;
         UnityEngine.Color color = this.guiTexture.color;
         // 0.2 is the idle alpha; 0.75 marks a held button.
-        float a = 0.2f;
-        color.a = a;
+        color.a = 0.2f;
         this.guiTexture.color = color;
         UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-        for (int i = 0, i_unity_length = touches.Length; i < i_unity_length; i++) {
+        for (int i = 0; i < touches.Length; i++) {
             UnityEngine.Touch touch = touches[i];
             // Any number of touches on the button still sets the flag to 1 only.
             if (this.guiTexture.HitTest(touch.position)) {
                 UnityEngine.Color color3 = this.guiTexture.color;
-                float a2 = 0.75f;
-                color3.a = a2;
+                color3.a = 0.75f;
                 this.guiTexture.color = color3;
                 this.accel = 1;
             }

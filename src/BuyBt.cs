@@ -9,18 +9,16 @@ public class BuyBt : UnityEngine.MonoBehaviour {
     }
     public virtual void Update() {
         UnityEngine.Color color = this.guiTexture.color;
-        int a = 1;
-        color.a = a;
+        color.a = 1;
         this.guiTexture.color = color;
         UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-        for (int i = 0, i_unity_length = touches.Length; i < i_unity_length; i++) {
+        for (int i = 0; i < touches.Length; i++) {
             UnityEngine.Touch touch = touches[i];
             // Only a touch that begins on the button buys, so holding does not buy again.
             if (this.guiTexture.HitTest(touch.position) && UnityEngine.TouchPhase.Began == touches[i].phase) {
                 this.TryToBuy();
                 UnityEngine.Color color3 = this.guiTexture.color;
-                float a2 = 0.2f;
-                color3.a = a2;
+                color3.a = 0.2f;
                 this.guiTexture.color = color3;
             }
         }
@@ -30,8 +28,7 @@ public class BuyBt : UnityEngine.MonoBehaviour {
         }
         if (UnityEngine.Input.GetMouseButtonDown(0) && this.guiTexture.HitTest(UnityEngine.Input.mousePosition)) {
             UnityEngine.Color color4 = this.guiTexture.color;
-            float a3 = 0.2f;
-            color4.a = a3;
+            color4.a = 0.2f;
             this.guiTexture.color = color4;
             this.TryToBuy();
             UnityEngine.Debug.Log("Buy Clicked");

@@ -6,29 +6,26 @@ public class FlipcarBt : UnityEngine.MonoBehaviour {
     }
     public virtual void Update() {
         UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-        for (int i = 0, i_unity_length = touches.Length; i < i_unity_length; i++) {
+        for (int i = 0; i < touches.Length; i++) {
             UnityEngine.Touch touch = touches[i];
             // No phase check here, so a held touch lifts the car 2 units every frame.
             if (this.guiTexture.HitTest(touch.position)) {
                 UnityEngine.Color color = this.guiTexture.color;
-                float a = 0.25f;
-                color.a = a;
+                color.a = 0.25f;
                 this.guiTexture.color = color;
                 this.flipcar();
             }
         }
         if (UnityEngine.Input.GetMouseButtonDown(0) && this.guiTexture.HitTest(UnityEngine.Input.mousePosition)) {
             UnityEngine.Color color3 = this.guiTexture.color;
-            float a2 = 0.2f;
-            color3.a = a2;
+            color3.a = 0.2f;
             this.guiTexture.color = color3;
             this.flipcar();
         }
     }
     public virtual void flipcar() {
         UnityEngine.Color color = this.guiTexture.color;
-        int a = 1;
-        color.a = a;
+        color.a = 1;
         this.guiTexture.color = color;
         // Requires an object named Car in the scene.
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("Car");

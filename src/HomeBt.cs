@@ -5,22 +5,20 @@ public class HomeBt : UnityEngine.MonoBehaviour {
     }
     public virtual void Update() {
         UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-        for (int i = 0, i_unity_length = touches.Length; i < i_unity_length; i++) {
+        for (int i = 0; i < touches.Length; i++) {
             UnityEngine.Touch touch = touches[i];
             // Touch requires the Began phase, but the mouse path below also fires on any first
             // press.
             if (this.guiTexture.HitTest(touch.position) && UnityEngine.TouchPhase.Began == touches[i].phase) {
                 UnityEngine.Color color = this.guiTexture.color;
-                float a = 0.2f;
-                color.a = a;
+                color.a = 0.2f;
                 this.guiTexture.color = color;
                 this.unPauseAndRestart();
             }
         }
         if (UnityEngine.Input.GetMouseButtonDown(0) && this.guiTexture.HitTest(UnityEngine.Input.mousePosition)) {
             UnityEngine.Color color3 = this.guiTexture.color;
-            float a2 = 0.2f;
-            color3.a = a2;
+            color3.a = 0.2f;
             this.guiTexture.color = color3;
             this.unPauseAndRestart();
         }

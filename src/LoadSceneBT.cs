@@ -8,28 +8,25 @@ public class LoadSceneBT : UnityEngine.MonoBehaviour {
     }
     public virtual void Update() {
         UnityEngine.Color color3 = this.guiTexture.color;
-        int a2 = 1;
-        color3.a = a2;
+        color3.a = 1;
         this.guiTexture.color = color3;
         // The clicked flag stops a second load; it is never reset within this object.
         if (UnityEngine.Input.GetMouseButton(0) && this.guiTexture.HitTest(UnityEngine.Input.mousePosition) && false == this.clicked) {
             this.clicked = true;
             UnityEngine.Color color = this.guiTexture.color;
-            float a = 0.1f;
-            color.a = a;
+            color.a = 0.1f;
             this.guiTexture.color = color;
             this.StartCoroutine(this.ChargeScene(this.SceneToLoad));
         }
         UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-        for (int i = 0, i_unity_length = touches.Length; i < i_unity_length; i++) {
+        for (int i = 0; i < touches.Length; i++) {
             UnityEngine.Touch touch = touches[i];
             // Touch needs the Began phase, while the mouse path above fires while held; both use
             // the same guard.
             if (this.guiTexture.HitTest(touch.position) && (UnityEngine.TouchPhase.Began == touches[i].phase && (false == this.clicked && false == this.clicked))) {
                 this.clicked = true;
                 UnityEngine.Color color5 = this.guiTexture.color;
-                float a3 = 0.1f;
-                color5.a = a3;
+                color5.a = 0.1f;
                 this.guiTexture.color = color5;
                 this.StartCoroutine(this.ChargeScene(this.SceneToLoad));
             }

@@ -15,7 +15,7 @@ public class CarCamAround : UnityEngine.MonoBehaviour {
         this.currentVelocity = UnityEngine.Vector3.zero;
     }
     public virtual void LateUpdate() {
-        if (!((bool) this.target)) {
+        if (!this.target) {
             return ;
         }
         // Horizontal speed of the target in world units per second; the Y component is dropped

@@ -9,7 +9,7 @@ public class FpsCounter : UnityEngine.MonoBehaviour {
     }
     public virtual void Start() {
         // Disables itself when there is no GUIText component, rather than failing every frame.
-        if (!((bool) this.guiText)) {
+        if (!this.guiText) {
             UnityEngine.MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
             this.enabled = false;
         } else {

@@ -11,8 +11,8 @@ using System.Collections.Generic;
 [Serializable]
 public class LevelManager : MonoBehaviour
 {
-	public int time = (int)30;
-	public int countDownTime = (int)10;
+	public int time = 30;
+	public int countDownTime = 10;
 	public GUIText TimerLabel;
 	public GUIText Message;
 	public GameObject controleGUI;
@@ -34,10 +34,10 @@ public class LevelManager : MonoBehaviour
 	public GUITexture BtRestart;
 	public AudioSource ImpactSound;
 	public AudioSource SwooshSound;
-	public int PackFounded = (int)0;
-	public int ArkCollected = (int)0;
-	public int score = (int)0;
-	public int AirTimeBonus = (int)0;
+	public int PackFounded = 0;
+	public int ArkCollected = 0;
+	public int score = 0;
+	public int AirTimeBonus = 0;
 	[NonSerialized]
 	public static bool gameEnded;
 	[NonSerialized]
@@ -47,7 +47,7 @@ public class LevelManager : MonoBehaviour
 	[NonSerialized]
 	public static bool gamePaused;
 	private Analytics Stats;
-	public bool GamePaused = new bool();
+	public bool GamePaused;
 	public virtual void  Awake()
 	{
 		GameObject.Find("PauseScreen").SetActive(false);
@@ -59,9 +59,9 @@ public class LevelManager : MonoBehaviour
 		string  SelectedVehicle = (string) theCar;
 		// The spawned car comes from GameManager.SelectedCar, not from the random SelectedVehicle
 		// above. It is renamed "Car" because RoofCollide looks it up by that name in its Start.
-		UnityEngine.Object  car = (UnityEngine.Object) GameObject.Instantiate(Resources.Load(GameManager.SelectedCar), StartSpot.position, StartSpot.rotation);
+		UnityEngine.Object  car = GameObject.Instantiate(Resources.Load(GameManager.SelectedCar), StartSpot.position, StartSpot.rotation);
 		car.name = "Car";
-		((TheCamera)).gameObject.SetActive(true);
+		TheCamera.gameObject.SetActive(true);
 		TheCamera.camera.enabled = true;
 		Stats = GameManager.StatLogger;
 		// Logs a view keyed as "race/car", for example "Race1/M3".
@@ -74,12 +74,12 @@ public class LevelManager : MonoBehaviour
 		Debug.Log("GameStart");
 		LevelManager.gameStarted = false;
 		LevelManager.canNotSlowMotion = false;
-		this.AirTimeBonus = (int)0;
+		this.AirTimeBonus = 0;
 		gamePaused = false;
 
 		// Ticks once a second from now; with countDownTime 10 the label shows 9 down to 1 before
 		// "READY !".
-		InvokeRepeating("decompte",(int)0,(int)1);
+		InvokeRepeating("decompte",0,1);
 		Message.text = "12";
 		AdMobAndroid.requestInterstital("ca-app-pub-0000000000000000/0000000000");
 		//intit GUI
@@ -91,13 +91,13 @@ public class LevelManager : MonoBehaviour
 		// origin.
 		num = posTmp.x = -4 ;
 		EndRaceGUIContainer.transform.position = posTmp;
-		ArkPointsTEXT = (GUIText) GameObject.Find("ArkPoints").GetComponent(typeof(GUIText)) as GUIText;
-		DriftPointsTEXT = (GUIText) GameObject.Find("DriftPoints").GetComponent(typeof(GUIText)) as GUIText;
-		LevelScoreTEXT = (GUIText) GameObject.Find("LevelScore").GetComponent(typeof(GUIText)) as GUIText;
-		PackFoundedTEXT = (GUIText) GameObject.Find("PackFounded").GetComponent(typeof(GUIText)) as GUIText;
-		TotalMoneyTEXT = (GUIText) GameObject.Find("TotalMoney").GetComponent(typeof(GUIText)) as GUIText;
-		BtGarage = (GUITexture) GameObject.Find("GarageBT").GetComponent(typeof(GUITexture)) as GUITexture;
-		BtRestart = (GUITexture) GameObject.Find("RestartBT").GetComponent(typeof(GUITexture)) as GUITexture;
+		ArkPointsTEXT = (GUIText) GameObject.Find("ArkPoints").GetComponent(typeof(GUIText));
+		DriftPointsTEXT = (GUIText) GameObject.Find("DriftPoints").GetComponent(typeof(GUIText));
+		LevelScoreTEXT = (GUIText) GameObject.Find("LevelScore").GetComponent(typeof(GUIText));
+		PackFoundedTEXT = (GUIText) GameObject.Find("PackFounded").GetComponent(typeof(GUIText));
+		TotalMoneyTEXT = (GUIText) GameObject.Find("TotalMoney").GetComponent(typeof(GUIText));
+		BtGarage = (GUITexture) GameObject.Find("GarageBT").GetComponent(typeof(GUITexture));
+		BtRestart = (GUITexture) GameObject.Find("RestartBT").GetComponent(typeof(GUITexture));
 		BtGarage.gameObject.SetActive(false);
 		BtRestart.gameObject.SetActive(false);
 		// Each Find above needs its object active; the panel and its texts are cached before being
@@ -123,8 +123,8 @@ public class LevelManager : MonoBehaviour
 			LevelManager.gameStarted = true;
 			Message.text = "READY !";		
 			CancelInvoke("decompte");
-			InvokeRepeating("hideMessage",(int)1,(int)1);
-			InvokeRepeating("Clock", (int)1, (int)1);
+			InvokeRepeating("hideMessage",1,1);
+			InvokeRepeating("Clock", 1, 1);
 		}
 		else
 		{
@@ -280,7 +280,7 @@ public class LevelManager : MonoBehaviour
 	
 	public virtual void publishHeyZapScore(int pt, string lvl){
 		// The score text is the points followed by " points", for example "1550 points".
-		string score = ((object)pt) + " points";
+		string score = pt + " points";
 		Heyzap.submitScore(pt, score, lvl);
 	}
 		

@@ -11,15 +11,15 @@ public class WheelsNPC
 
 	public Transform wheelPref;
 
-	public bool driveWheel = new bool();
+	public bool driveWheel;
 
-	public bool steerWheel = new bool();
+	public bool steerWheel;
 
-	public bool rearWheel = new bool();
+	public bool rearWheel;
 
-	public int lastSkidmark = (int)-1;
+	public int lastSkidmark = -1;
 
-	public float rotationValue = (int)0;
+	public float rotationValue = 0;
 
 }
 
@@ -33,13 +33,13 @@ public class NPCcar : MonoBehaviour
 
 	public float maxWheelAngle = 25;
 
-	private float currentWheelAngle = new float();
+	private float currentWheelAngle;
 
-	private float velocity = new float();
+	private float velocity;
 
 	public float power = 600;
 
-	private float enginePower = new float();
+	private float enginePower;
 
 	public float maxPower = 1000;
 
@@ -47,13 +47,13 @@ public class NPCcar : MonoBehaviour
 
 	public float breakPower = 1000;
 
-	private float currentRPM = new float();
+	private float currentRPM;
 
 	public float[] gears;
 
-	private int currentGear = new int();
+	private int currentGear;
 
-	private int driveWheels = new int();
+	private int driveWheels;
 
 	private Skidmarks skid;
 
@@ -64,7 +64,7 @@ public class NPCcar : MonoBehaviour
 		// When no Skidmarks object is in the scene, skid stays null and skid marks are skipped.
 		this.skid = (Skidmarks) UnityEngine.Object.FindObjectOfType(typeof(Skidmarks));
 		tr = this.transform;
-		int i = new int();
+		int i;
 		float num = -0.8f;
 		Vector3 centerOfMass = rigidbody.centerOfMass;
 		// Lowers the centre of mass to -0.8 on y and moves it 0.2 on z, which makes the car less
@@ -123,7 +123,7 @@ public class NPCcar : MonoBehaviour
 			}
 			else
 			{
-				wheels[i].lastSkidmark = (int)-1;
+				wheels[i].lastSkidmark = -1;
 				slip = 0;
 			}
 		}

@@ -4,10 +4,10 @@ using UnityEngine;
 [Serializable]
 public class ResizeGUI : MonoBehaviour
 {
-	public int imageWidth = (int)0;
-	public int imageHeight = (int)0;
-	public int imageX = (int)0;
-	public int imageY = (int)0;
+	public int imageWidth = 0;
+	public int imageHeight = 0;
+	public int imageX = 0;
+	public int imageY = 0;
 	public virtual void  Start()
 	{
 		// A zero scale makes the GUITexture size come only from pixelInset.

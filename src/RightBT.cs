@@ -5,7 +5,7 @@ using UnityEngine;
 public class RightBT : MonoBehaviour
 {
 
-	public int right = (int)0;
+	public int right = 0;
 	/// <summary>
 	/// right is 1 only for frames in which some touch is on the texture; a pressed button is drawn
 	/// at alpha 0.75 and a released one at 0.2.
@@ -22,7 +22,7 @@ public class RightBT : MonoBehaviour
 		Touch[] touches = Input.touches;
 		int length = touches.Length;
 		for ( ; i < length; i++){
-			if ((this.guiTexture).HitTest(touches[i].position)){ 
+			if (this.guiTexture.HitTest(touches[i].position)){ 
 				num1 = 0.75f;
 				tempColorRight = this.guiTexture.color;
 				num1 = tempColorRight.a = num1;

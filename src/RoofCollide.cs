@@ -7,17 +7,17 @@ public class RoofCollide : MonoBehaviour
 	public LevelManager levelmanager;
 	private bool Collided;
 	private GameObject Car;
-	public float Counter = (int)0;
-	public bool inTheAir = new bool();
+	public float Counter = 0;
+	public bool inTheAir;
 	public GUIText AirTimeText;
-	public float speed = new float();
+	public float speed;
 	public virtual void  Start()
 	{
 		Car = GameObject.Find("Car");
-		AirTimeText = (GUIText) GameObject.Find("AirCounter").GetComponent(typeof(GUIText)) as GUIText;
+		AirTimeText = (GUIText) GameObject.Find("AirCounter").GetComponent(typeof(GUIText));
 		AirTimeText.gameObject.SetActive(false);
 		levelmanager = (LevelManager)(GameObject.Find("LevelManager").GetComponent(typeof(LevelManager)));
-		Counter = (int)0;
+		Counter = 0;
 	}
 	
 	

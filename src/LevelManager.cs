@@ -85,11 +85,10 @@ public class LevelManager : MonoBehaviour
 		//intit GUI
 		EndRaceGUIContainer = GameObject.Find("EndRaceGUI");	
 		Vector3 posTmp;
-		float num = -4;
 		posTmp = EndRaceGUIContainer.transform.position;
 		// Parks the results panel off screen at x = -4 so showResults can tween it in to the
 		// origin.
-		num = posTmp.x = -4 ;
+		posTmp.x = -4;
 		EndRaceGUIContainer.transform.position = posTmp;
 		ArkPointsTEXT = (GUIText) GameObject.Find("ArkPoints").GetComponent(typeof(GUIText));
 		DriftPointsTEXT = (GUIText) GameObject.Find("DriftPoints").GetComponent(typeof(GUIText));

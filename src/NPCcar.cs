@@ -65,17 +65,13 @@ public class NPCcar : MonoBehaviour
 		this.skid = (Skidmarks) UnityEngine.Object.FindObjectOfType(typeof(Skidmarks));
 		tr = this.transform;
 		int i;
-		float num = -0.8f;
 		Vector3 centerOfMass = rigidbody.centerOfMass;
 		// Lowers the centre of mass to -0.8 on y and moves it 0.2 on z, which makes the car less
 		// likely to roll.
-		num = centerOfMass.y = -0.8f;
+		centerOfMass.y = -0.8f;
 		rigidbody.centerOfMass = centerOfMass;
-		float num2 = 0.2f;
-		num = num2;
 		Vector3 centerOfMass2 = rigidbody.centerOfMass;
-		float z = num;
-		num = centerOfMass2.z = z;
+		centerOfMass2.z = 0.2f;
 		rigidbody.centerOfMass = centerOfMass2;
 		for (i = 0; i < wheels.Length; i++)
 		{

@@ -14,8 +14,7 @@ public class RightBT : MonoBehaviour
 	{
 		right = 0;
 		Color tempColorRight = this.guiTexture.color;
-		float num1 = 0.2f;
-		num1 = tempColorRight.a = num1;
+		tempColorRight.a = 0.2f;
 		this.guiTexture.color = tempColorRight;
 	   
 		int i = 0;
@@ -23,9 +22,8 @@ public class RightBT : MonoBehaviour
 		int length = touches.Length;
 		for ( ; i < length; i++){
 			if (this.guiTexture.HitTest(touches[i].position)){ 
-				num1 = 0.75f;
 				tempColorRight = this.guiTexture.color;
-				num1 = tempColorRight.a = num1;
+				tempColorRight.a = 0.75f;
 				this.guiTexture.color = tempColorRight;
 				right = 1;
 			}

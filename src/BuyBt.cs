@@ -37,7 +37,7 @@ public class BuyBt : UnityEngine.MonoBehaviour {
     public virtual void TryToBuy() {
         // VoitureActuel is 1-based while the price and lock arrays are 0-based.
         this.carCost = GameManager.CarCost[this.manager.VoitureActuel - 1];
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("La voiture coute ", this.carCost));
+        UnityEngine.Debug.Log("La voiture coute " + this.carCost);
         // Cash equal to the price is enough. The check does not look at whether the car is
         // already unlocked.
         if (this.carCost <= GameManager.PlayersCASH) {

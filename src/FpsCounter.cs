@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 public class FpsCounter : UnityEngine.MonoBehaviour {
     public float updateInterval;
     private float accum;
@@ -23,7 +22,7 @@ public class FpsCounter : UnityEngine.MonoBehaviour {
         this.frames++;
         if (0 >= this.timeleft) {
             // Shows the mean per-frame rate over the interval, with two decimals.
-            this.guiText.text = RuntimeServices.op_Addition(string.Empty, (this.accum / this.frames).ToString("f2"));
+            this.guiText.text = (this.accum / this.frames).ToString("f2");
             this.timeleft = this.updateInterval;
             this.accum = 0;
             this.frames = 0;

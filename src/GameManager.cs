@@ -108,7 +108,7 @@ public class GameManager : UnityEngine.MonoBehaviour {
         this.carDispo = 9;
     }
     public static void buyCar(int VoitureActuel) {
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Tentative achat voiture n°", VoitureActuel));
+        UnityEngine.Debug.Log("Tentative achat voiture n°" + VoitureActuel);
         // No balance check here; callers must check the cost first, or cash can go below zero.
         GameManager.PlayersCASH -= GameManager.CarCost[VoitureActuel];
         // An out-of-range index throws before anything is saved.
@@ -118,7 +118,7 @@ public class GameManager : UnityEngine.MonoBehaviour {
         GameManager.saveProgress();
     }
     public static void buyLevel(int levelToBuy) {
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Tentative achat level n°", levelToBuy));
+        UnityEngine.Debug.Log("Tentative achat level n°" + levelToBuy);
         GameManager.PlayersCASH -= GameManager.TrackCost[levelToBuy];
         GameManager.TrackLock[levelToBuy] = "0";
         GameManager.saveProgress();
@@ -149,14 +149,14 @@ public class GameManager : UnityEngine.MonoBehaviour {
     public virtual void LoadData() {
         // The car lock key marks whether a save exists; a new user keeps the default values.
         if (!ES2.Exists("SAVECarLock14")) {
-            GameManager.StatLogger.RegisterView(Boo.Lang.Runtime.RuntimeServices.op_Addition("NewUser/", UnityEngine.Application.systemLanguage.ToString()));
+            GameManager.StatLogger.RegisterView("NewUser/" + UnityEngine.Application.systemLanguage.ToString());
             return ;
         }
         GameManager.CarLock = ES2.LoadArray<string>("SAVECarLock14");
         GameManager.TrackLock = ES2.LoadArray<string>("SAVETrackLock14");
         GameManager.PlayersCASH = ES2.Load<int>("SAVEPlayersCASH14");
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Longueur de track Lenght", GameManager.TrackLock.Length));
-        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Circuit Dispo", this.circuitDispo));
+        UnityEngine.Debug.Log("Longueur de track Lenght" + GameManager.TrackLock.Length);
+        UnityEngine.Debug.Log("Circuit Dispo" + this.circuitDispo);
         // Older saves with fewer tracks are padded with locked ("1") entries, keeping the saved
         // values at the front.
         if (GameManager.TrackLock.Length < this.circuitDispo) {
@@ -172,7 +172,7 @@ public class GameManager : UnityEngine.MonoBehaviour {
             };
             for (int i = 0; i < GameManager.TrackLock.Length; i++) {
                 strArray[i] = GameManager.TrackLock[i];
-                UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("J\'ajoute de truc ", i));
+                UnityEngine.Debug.Log("J\'ajoute de truc " + i);
             }
             GameManager.TrackLock = strArray;
         }
@@ -191,7 +191,7 @@ public class GameManager : UnityEngine.MonoBehaviour {
             };
             for (int j = 0; j < GameManager.CarLock.Length; j++) {
                 strArray2[j] = GameManager.CarLock[j];
-                UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("J\'ajoute de truc ", j));
+                UnityEngine.Debug.Log("J\'ajoute de truc " + j);
             }
             GameManager.CarLock = strArray2;
         }

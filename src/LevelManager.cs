@@ -65,7 +65,7 @@ public class LevelManager : MonoBehaviour
 		TheCamera.camera.enabled = true;
 		Stats = GameManager.StatLogger;
 		// Logs a view keyed as "race/car", for example "Race1/M3".
-		Stats.RegisterView(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(GameManager.SelectedRace,"/"),GameManager.SelectedCar));
+		Stats.RegisterView(GameManager.SelectedRace + "/" + GameManager.SelectedCar);
 
 	}
 	
@@ -225,23 +225,23 @@ public class LevelManager : MonoBehaviour
 	{
 		Debug.Log("Dans le boucle YIELD DE MERDE");
 		DriftPointsTEXT.gameObject.SetActive(true);
-		DriftPointsTEXT.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Drift Points\n",score.ToString());
+		DriftPointsTEXT.text = "Drift Points\n" + score.ToString();
 		ImpactSound.Play();
 		yield return new WaitForSeconds(2)
 		;
 		ArkPointsTEXT.gameObject.SetActive(true);
-		ArkPointsTEXT.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Ark Bonus\n",ArkCollected)," * 100 = "),(ArkCollected * 100))," $");
+		ArkPointsTEXT.text = "Ark Bonus\n" + ArkCollected + " * 100 = " + (ArkCollected * 100) + " $";
 		ImpactSound.Play();
 		yield return new WaitForSeconds(2)
 		;
 		PackFoundedTEXT.gameObject.SetActive(true);
-		PackFoundedTEXT.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Air time\n",AirTimeBonus)," * 10 = "),(AirTimeBonus * 10))," $");
+		PackFoundedTEXT.text = "Air time\n" + AirTimeBonus + " * 10 = " + (AirTimeBonus * 10) + " $";
 		ImpactSound.Play();
 		yield return new WaitForSeconds(2)
 		;
 		int LevelScore = score + (ArkCollected * 100) + (AirTimeBonus * 10);
 		LevelScoreTEXT.gameObject.SetActive(true);
-		LevelScoreTEXT.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Level score\n",LevelScore);
+		LevelScoreTEXT.text = "Level score\n" + LevelScore;
 		ImpactSound.Play();
 		yield return new WaitForSeconds(2)
 		;
@@ -249,7 +249,7 @@ public class LevelManager : MonoBehaviour
 		// leaving during that wait loses the credit from storage.
 		GameManager.PlayersCASH += LevelScore;
 		TotalMoneyTEXT.gameObject.SetActive(true);
-		TotalMoneyTEXT.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Total Money\n",GameManager.PlayersCASH)," $");
+		TotalMoneyTEXT.text = "Total Money\n" + GameManager.PlayersCASH + " $";
 		ImpactSound.Play();
 		
 		yield return new WaitForSeconds(3)

@@ -40,7 +40,7 @@ public class RoofCollide : MonoBehaviour
 				Time.timeScale = 0.5f;
 				AirTimeText.gameObject.SetActive(true);
 				levelmanager.AirTimeBonus = levelmanager.AirTimeBonus + 1;
-				AirTimeText.text =  Boo.Lang.Runtime.RuntimeServices.op_Addition("Air Time ", levelmanager.AirTimeBonus.ToString());
+				AirTimeText.text =  "Air Time " + levelmanager.AirTimeBonus.ToString();
 	   
 			}
 		}

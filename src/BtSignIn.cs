@@ -12,9 +12,9 @@ public class BtSignIn : MonoBehaviour {
 	void Update () {
 		
 		// Every current touch is tested, so any finger can hit the button.
-		foreach (Touch ua in Input.touches){ 
+		foreach (Touch touch in Input.touches){ 
 			
-			if(guiTexture.HitTest(ua.position)){    // Will be testing if button has been pressed
+			if(guiTexture.HitTest(touch.position)){    // Will be testing if button has been pressed
 			}
 		}
 		

@@ -23,7 +23,7 @@ public class LoadSceneBT : UnityEngine.MonoBehaviour {
             UnityEngine.Touch touch = touches[i];
             // Touch needs the Began phase, while the mouse path above fires while held; both use
             // the same guard.
-            if (this.guiTexture.HitTest(touch.position) && (UnityEngine.TouchPhase.Began == touches[i].phase && (false == this.clicked && false == this.clicked))) {
+            if (this.guiTexture.HitTest(touch.position) && (UnityEngine.TouchPhase.Began == touches[i].phase && false == this.clicked)) {
                 this.clicked = true;
                 UnityEngine.Color color5 = this.guiTexture.color;
                 color5.a = 0.1f;

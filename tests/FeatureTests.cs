@@ -1,12 +1,12 @@
-// One test a job of jobs.md, numbered as there, each through the example's scenes and commands.
+// One test for each thing the game offers, each through the example's scenes and commands.
 using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : GameTest {
+public class FeatureTests : GameTest {
     [Fact]
-    public void Job01_SplashPlaysTheLogoThenOpensHomeAfterFiveSeconds() {
+    public void SplashPlaysTheLogoThenOpensHomeAfterFiveSeconds() {
         Start();
         Play("wait 4.9");
         Assert.True(Find("Logo").GetComponent<AudioSource>().isPlaying);
@@ -16,7 +16,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job02_HomeStartsAnalyticsAndTheAndroidServicesForANewUser() {
+    public void HomeStartsAnalyticsAndTheAndroidServicesForANewUser() {
         Home(android: true);
         foreach (string call in new[] { "Analytics.RegisterView home", "Analytics.RegisterView NewUser/English", "Heyzap.start",
             "AdMobAndroid.init", "ChartBoostAndroid.init", "ChartBoostAndroid.onStart", "ChartBoostAndroid.cacheInterstitial" })
@@ -25,7 +25,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job03_LoadingOpensTheKeptSceneAfterFiveSeconds() {
+    public void LoadingOpensTheKeptSceneAfterFiveSeconds() {
         Home();
         GameManager.levelToLoad = "SelectScene";
         Application.LoadLevel("loading");
@@ -36,7 +36,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job04_GarageButtonAndHomeMenuOpenTheGarage() {
+    public void GarageButtonAndHomeMenuOpenTheGarage() {
         Home();
         Play("tap Garage", "wait 6");
         Assert.Equal("selectCar", Application.loadedLevelName);
@@ -46,7 +46,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job05_BackPlaysTheClickThenLoadsItsSceneOnce() {
+    public void BackPlaysTheClickThenLoadsItsSceneOnce() {
         Home();
         Play("tap Garage", "wait 6", "click Back", "click Back");
         Assert.True(Find("Click").GetComponent<AudioSource>().isPlaying);
@@ -56,7 +56,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job06_RateAndPortalOpenTheirPageOnceAndNewGameEachTap() {
+    public void RateAndPortalOpenTheirPageOnceAndNewGameEachTap() {
         Home();
         Play("tap Rate", "tap Rate", "tap Portal", "tap Portal", "tap NewGame", "tap NewGame");
         Assert.Equal(1, Count("OpenURL https://play.google.com/store/apps/details?id="));
@@ -69,7 +69,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job07_CheckinCallsHeyzapWithTheClickSound() {
+    public void CheckinCallsHeyzapWithTheClickSound() {
         Home();
         Play("tap Checkin");
         Assert.Equal(1, Count("Heyzap.checkin"));
@@ -77,7 +77,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job08_GarageShowsTheFirstCarLocked() {
+    public void GarageShowsTheFirstCarLocked() {
         Home();
         Play("tap Garage", "wait 6");
         Assert.Equal("Tiny Monster\nFWD 140 CH", Text("CarName"));
@@ -89,7 +89,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job09_RightSlidesThePodiumOneStepAndTheSpecsOutAndBack() {
+    public void RightSlidesThePodiumOneStepAndTheSpecsOutAndBack() {
         Home();
         Play("tap Garage", "wait 6");
         Assert.False(Shown("Left"));
@@ -111,7 +111,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job10_BuyingACarTakesThePriceUnlocksAndSavesIt() {
+    public void BuyingACarTakesThePriceUnlocksAndSavesIt() {
         Home();
         Play("tap Garage", "wait 6", "tap Buy");
         Assert.Equal(8000, GameManager.PlayersCASH);
@@ -124,7 +124,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job11_RaceChoosesTheShownCarAndOpensTheTrackList() {
+    public void RaceChoosesTheShownCarAndOpensTheTrackList() {
         Home();
         GameManager.CarLock[1] = "0";
         Play("tap Garage", "wait 6", "tap Right", "wait 1.1", "tap Race");
@@ -134,7 +134,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job12_TrackListShowsLocksBuyButtonsAndPrices() {
+    public void TrackListShowsLocksBuyButtonsAndPrices() {
         Home();
         Open("SelectScene");
         for (int i = 1; i <= 6; i++) {
@@ -145,7 +145,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job13_BuyingATrackTakesThePriceUnlocksAndSavesIt() {
+    public void BuyingATrackTakesThePriceUnlocksAndSavesIt() {
         Home();
         Open("SelectScene");
         Play("tap Buy2");
@@ -157,7 +157,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job14_AnUnlockedTrackLoadsALockedOneIgnoresTheTap() {
+    public void AnUnlockedTrackLoadsALockedOneIgnoresTheTap() {
         Home();
         GameManager.TrackLock[2] = "0";
         Open("SelectScene");
@@ -169,7 +169,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job15_RaceStartPlacesTheCarThenCountsDown() {
+    public void RaceStartPlacesTheCarThenCountsDown() {
         Race(0.1f);
         Vector3[] spots = Enumerable.Range(0, 3).Select(i => Find("StartPoint" + i).transform.position).ToArray();
         Assert.Contains(Find("Car").transform.position, spots);
@@ -185,7 +185,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job16_RaceEndTalliesTheScoreCreditsAndSavesIt() {
+    public void RaceEndTalliesTheScoreCreditsAndSavesIt() {
         Race(39.9f);
         Assert.Equal("TIME'S UP !", Text("Message"));
         Assert.False(Shown("Controls"));
@@ -204,7 +204,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job17_DrivingButtonsAreOnOnlyWhileTouched() {
+    public void DrivingButtonsAreOnOnlyWhileTouched() {
         Race(10);
         var flags = new (string name, Func<GameObject, int> flag)[] {
             ("Accel", g => g.GetComponent<AccelBt>().accel), ("Brake", g => g.GetComponent<BrakeBt>().brake),
@@ -223,7 +223,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job18_AirTimeSlowsTimeAndCountsUntilLanding() {
+    public void AirTimeSlowsTimeAndCountsUntilLanding() {
         Race(10);
         TakeOff(20);
         Host.Run(0.5f);
@@ -239,7 +239,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job19_PauseMutesHidesControlsAndStopsTime() {
+    public void PauseMutesHidesControlsAndStopsTime() {
         Race(12);
         Play("tap Pause");
         string clock = Text("Timer");
@@ -252,7 +252,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job20_ResumeBringsBackSoundControlsAndTimeWithTheCarStopped() {
+    public void ResumeBringsBackSoundControlsAndTimeWithTheCarStopped() {
         Race(12);
         Play("tap Pause");
         Find("Car").rigidbody.velocity = new Vector3(0, 0, 9);
@@ -267,7 +267,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job21_FlipLiftsTheCarUprightAndResumes() {
+    public void FlipLiftsTheCarUprightAndResumes() {
         Race(12);
         Transform car = Find("Car").transform;
         car.rotation = Quaternion.Euler(0, 0, 180);
@@ -280,7 +280,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job22_RestartAndHomeFromPause() {
+    public void RestartAndHomeFromPause() {
         Race(12, "Race2");
         Play("tap Pause", "tap Restart");
         Assert.Equal(1, Time.timeScale);
@@ -292,7 +292,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job23_AntiRollBarPushesTheSidesApartByTheTravelDifference() {
+    public void AntiRollBarPushesTheSidesApartByTheTravelDifference() {
         Race(0.1f);
         GameObject car = Find("Car");
         var bar = car.GetComponent<Antiroll_Bar>();
@@ -306,7 +306,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job24_OpponentSitsOnItsWheelsAndLeavesChainedSkidMarks() {
+    public void OpponentSitsOnItsWheelsAndLeavesChainedSkidMarks() {
         Race(1);
         Assert.Equal(new Vector3(0, -0.8f, 0.2f), Find("Opponent").rigidbody.centerOfMass);
         Assert.Equal(0.35f, Find("MeshFL").transform.position.y, 3);
@@ -324,7 +324,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job25_ShowCameraOrbitsItsTarget() {
+    public void ShowCameraOrbitsItsTarget() {
         Home();
         Transform camera = Find("Camera").transform, car = Find("ShowCar").transform;
         Func<float> angle = () => Mathf.Atan2(camera.position.x - car.position.x, camera.position.z - car.position.z) * Mathf.Rad2Deg;
@@ -339,7 +339,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job26_DecorTurnsScrollsAndSetsFogPerCamera() {
+    public void DecorTurnsScrollsAndSetsFogPerCamera() {
         Home();
         Transform car = Find("ShowCar").transform, sign = Find("Sign").transform;
         Material sky = Find("Sky").renderer.material;
@@ -357,7 +357,7 @@ public class JobTests : GameTest {
     }
 
     [Fact]
-    public void Job27_TextsAndButtonsScaleToTheScreen() {
+    public void TextsAndButtonsScaleToTheScreen() {
         Screen.width = 960;
         Screen.height = 640;
         Home();

@@ -27,19 +27,19 @@ public class CarCamAround : UnityEngine.MonoBehaviour {
         // The orbit angle starts at -45 degrees and turns 30 degrees per second of elapsed time,
         // so after 3 seconds it is -135.
         this.wantedRotationAngle = -45 - this.rot * 30;
-        float num = 1.25f;
+        float wantedHeight = 1.25f;
         float y = this.transform.eulerAngles.y;
-        float y2 = this.transform.position.y;
+        float currentHeight = this.transform.position.y;
         // The current yaw read above is overwritten, so the camera never damps its rotation toward
         // the wanted angle.
         y = this.wantedRotationAngle;
         // Camera height eases toward a fixed 1.25 units, not toward a height relative to the
         // target.
-        y2 = UnityEngine.Mathf.Lerp(y2, num, UnityEngine.Time.deltaTime * this.heightDamping);
+        currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, UnityEngine.Time.deltaTime * this.heightDamping);
         UnityEngine.Quaternion q = UnityEngine.Quaternion.Euler(0, y, 0);
         UnityEngine.Vector3 vector2 = this.target.position;
         vector2 = vector2 - q * UnityEngine.Vector3.forward * this.distance;
-        vector2.y = y2;
+        vector2.y = currentHeight;
         // Position eases toward the orbit point at a rate of 10 per second rather than snapping to
         // it.
         this.transform.position = UnityEngine.Vector3.Lerp(this.transform.position, vector2, UnityEngine.Time.deltaTime * 10);
